@@ -15,7 +15,6 @@ namespace Teltera
 {
 	public partial class MainForm: System.Windows.Forms.Form
 	{
-		private System.ComponentModel.IContainer components = null;
 
 		private bool InitPort()
 		{
@@ -210,11 +209,11 @@ namespace Teltera
 				tsbt_ReadTRX.Enabled = false;
 			}
 			else {
-                // Sorts ports by number, so COM10 comes after COM9; a port name without a number
-                // makes Int32.Parse throw.
+                // Sorts ports by name with their numbers zero-padded, so COM10 comes after COM9
+                // and names such as /dev/ttyS0 and /dev/ttyUSB0 sort as well.
                 SortedList mySortedList = new SortedList();
 				foreach(string port in ports)
-					mySortedList.Add(Int32.Parse(port.Replace("COM","")), port);
+					mySortedList.Add(System.Text.RegularExpressions.Regex.Replace(port, @"\d+", m => m.Value.PadLeft(10, '0')), port);
 				
 				int i=0;
                 foreach (DictionaryEntry de in mySortedList)
@@ -714,9 +713,9 @@ namespace Teltera
 
 			// Максимальное время передачи, с
 			byte TXCtimeoutdur = (byte)(bin_config[0x763] - 1); //repositoryItemComboBox_TXtout
-			// The check for less than zero can never be true for a byte; only the upper bound of
-			// 0x13 has any effect.
-			if(TXCtimeoutdur < 0x0 || TXCtimeoutdur > 0x13) TXCtimeoutdur = 0;
+			// The check for less than zero can never be true for a byte; only the bound of the
+			// list has any effect.
+			if(TXCtimeoutdur < 0x0 || TXCtimeoutdur >= repositoryItemComboBox_TXtout.Items.Count) TXCtimeoutdur = 0;
 			dt_Tree.Rows.Find(16)["Value"] = repositoryItemComboBox_TXtout.Items[TXCtimeoutdur];
 
             switch (bin_config[0x76E])
@@ -738,9 +737,8 @@ namespace Teltera
 
 			// Приоритетный канал
 			byte priotx = (byte)(bin_config[0x771]);
-			// Indices above 47 fall back to channel 1, even though the combo box lists 77
-			// channels.
-			if (priotx > 47) priotx = 0;
+			// Indices past the end of the list fall back to channel 1.
+			if (priotx >= repositoryItemComboBox_ChannelPior.Items.Count) priotx = 0;
 			dt_Tree.Rows.Find(22)["Value"] = repositoryItemComboBox_ChannelPior.Items[priotx];
 			
             byte rxback = bin_config[0x774];

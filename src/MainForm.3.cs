@@ -9,7 +9,6 @@ namespace Teltera {
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraEditors;
 
-    using DevExpress.XtraEditors.Mask;
     using System.Globalization;
 
 
@@ -206,11 +205,11 @@ namespace Teltera {
 
                 //Bit_44    Отключение передачи
                 x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(44)["Value"]);
-                // One tree value (44) is written to three separate config bytes.
+                // Nodes 44, 45 and 46 go to 0x767, 0x768 and 0x76C, as CFGtoGUI reads them.
                 bin_config[0x767] = (byte)x_cnt;
-                x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(44)["Value"]);
+                x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(45)["Value"]);
                 bin_config[0x768] = (byte)x_cnt;
-                x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(44)["Value"]);
+                x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(46)["Value"]);
                 bin_config[0x76c] = (byte)x_cnt;
 
 
@@ -596,7 +595,7 @@ namespace Teltera {
 
             // Both checks can fail together. The step message is set second and replaces the range
             // message.
-            if (frq < (decimal)400.0 || frq > (decimal)480.0) {
+            if (frq < (decimal)400000.0 || frq > (decimal)480000.0) {
                 errorProvider1.SetError(item, "Частота выходит за границы диапазона 400 - 480 МГц");
                 e.Cancel = true;
             }
