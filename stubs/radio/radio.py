@@ -11,6 +11,7 @@ to it at the end of a session that wrote to it. Stop it with Ctrl+C.
 """
 import argparse
 import os
+import select
 import tty
 
 SIZE = 0x800
@@ -30,11 +31,11 @@ def serve(fd, image, path):
         cmd = read(fd, 1)[0]
         if cmd == 0x06:                                 # cmd_ECHO, also outside a session
             os.write(fd, ACK)
-        elif cmd == 0x02 and not session:               # cmd_PROGRAM: 0x02 "PROGRAM"
-            if read(fd, 7) == b'PROGRAM':
+        elif cmd == 0x02 and select.select([fd], [], [], 0.05)[0]:
+            if read(fd, 7) == b'PROGRAM':               # cmd_PROGRAM: 0x02 "PROGRAM", a new session
                 session = True
                 os.write(fd, ACK)
-        elif cmd == 0x02:                               # cmd_MODEL: the ident at the image's start
+        elif cmd == 0x02:                               # cmd_MODEL: 0x02 alone; the image's first 8 bytes
             os.write(fd, bytes(image[:8]))
         elif cmd == 0x52 and session:                   # cmd_Read: 'R', address, size
             high, low, size = read(fd, 3)
