@@ -129,7 +129,6 @@ namespace DevExpress.XtraEditors
             editor.Text = editRow[editField].ToString();
             editor.Bounds = GetCellDisplayRectangle(column, row, false);
             editor.Validating += delegate(object sender, CancelEventArgs e) { e.Cancel = !CloseEditor(); };
-            editor.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) CloseEditor(); };
             Controls.Add(editor);
             editor.Focus();
         }
