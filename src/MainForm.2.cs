@@ -496,7 +496,7 @@ namespace Teltera
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
 
                 recvbuf = new byte[0x1];
-                while (mPort.BytesToRead < 0x1) Thread.Sleep(10);
+                for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
                 mPort.Read(recvbuf, 0, 0x1);
                 if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
 
@@ -537,7 +537,7 @@ namespace Teltera
                     mPort.Write(ba_cmd, 0, ba_cmd.Length);
         
                     recvbuf = new byte[1];
-                    while (mPort.BytesToRead < 0x1) Thread.Sleep(10);
+                    for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
                     mPort.Read(recvbuf, 0, 0x1);
                     if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
 					
@@ -604,7 +604,7 @@ namespace Teltera
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
 
                 recvbuf = new byte[0x1];
-                while (mPort.BytesToRead < 0x1) Thread.Sleep(10);
+                for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
                 mPort.Read(recvbuf, 0, 0x1);
                 if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
 

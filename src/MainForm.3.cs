@@ -591,7 +591,12 @@ namespace Teltera {
 
             // Parsing always uses a dot separator, so the same text works under any Windows
             // locale.
-            decimal frq = decimal.Parse(item.Text, format);
+            decimal frq;
+            if (!decimal.TryParse(item.Text, NumberStyles.Number, format, out frq)) {
+                errorProvider1.SetError(item, "Частота должна быть числом");
+                e.Cancel = true;
+                return;
+            }
 
             // Both checks can fail together. The step message is set second and replaces the range
             // message.

@@ -89,17 +89,17 @@ namespace Teltera.Tests
         }
     }
 
-    /// <summary>The radio stand-in, stubs/radio/radio.py, on a port of its own.</summary>
+    /// <summary>The radio stand-in, stubs/radio/radio.py, on a port of its own, with its options.</summary>
     sealed class Radio : IDisposable
     {
         public readonly string Port = Path.Combine(Path.GetTempPath(), "teltera-radio-" + Guid.NewGuid().ToString("N"));
         readonly Process process;
 
-        public Radio(string image)
+        public Radio(string image, string options = "")
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs/radio/radio.py"))) dir = Path.GetDirectoryName(dir);
-            process = Process.Start(new ProcessStartInfo("python3", string.Format("\"{0}\" --port \"{1}\" \"{2}\"", Path.Combine(dir, "stubs/radio/radio.py"), Port, image)) { UseShellExecute = false });
+            process = Process.Start(new ProcessStartInfo("python3", string.Format("\"{0}\" --port \"{1}\" {2} \"{3}\"", Path.Combine(dir, "stubs/radio/radio.py"), Port, options, image)) { UseShellExecute = false });
             for (int i = 0; i < 100 && !File.Exists(Port); i++) Thread.Sleep(50);
         }
 

@@ -58,6 +58,7 @@ namespace Teltera.Tests
         [InlineData("LPD01 433075.00", "433075.00")]
         [InlineData("433080", null)]
         [InlineData("490000", null)]
+        [InlineData("abc", null)]
         public void FrequencyIsCheckedWhenTheEditorCloses(string typed, string stored)
         {
             using (FormDriver driver = new FormDriver())

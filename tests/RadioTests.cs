@@ -1,5 +1,6 @@
 using System.IO;
 using System.IO.Ports;
+using System.Threading;
 using Xunit;
 
 namespace Teltera.Tests
@@ -60,6 +61,25 @@ namespace Teltera.Tests
                 Assert.Equal(driver.Field<byte[]>("bin_config"), File.ReadAllBytes(image));
             }
             File.Delete(image);
+        }
+
+        [Theory]
+        [InlineData("ReadTRXcfg", 3)]
+        [InlineData("ReadTRXcfg", 5)]
+        [InlineData("WriteTRXcfg", 3)]
+        public void RadioThatStopsAnsweringTheEchoFails(string job, int frames)
+        {
+            using (Radio radio = new Radio(Path.GetTempFileName(), "--answer " + frames))
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.ChoosePort(radio.Port);
+
+                bool? done = null;
+                Thread call = new Thread(() => done = (bool)driver.Call(job)) { IsBackground = true };
+                call.Start();
+                Assert.True(call.Join(10000));
+                Assert.False(done);
+            }
         }
 
         [Fact]

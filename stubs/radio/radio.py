@@ -4,14 +4,16 @@
 Makes a pseudo-terminal, links its other side at a serial port name that Mono lists (default
 /dev/ttyUSB0), and answers the program's frames (TxFrames) from a 0x800-byte memory image:
 
-    python3 stubs/radio/radio.py [--port PATH] [IMAGE]
+    python3 stubs/radio/radio.py [--port PATH] [--answer N] [IMAGE]
 
 The image is read from IMAGE where that file exists (else it starts zeroed) and is written back
-to it at the end of a session that wrote to it. Stop it with Ctrl+C.
+to it at the end of a session that wrote to it. With --answer N it answers only the first N
+frames and then falls silent, as a radio that stops answering. Stop it with Ctrl+C.
 """
 import argparse
 import os
 import select
+import signal
 import tty
 
 SIZE = 0x800
@@ -25,10 +27,14 @@ def read(fd, count):
     return data
 
 
-def serve(fd, image, path):
+def serve(fd, image, path, answer):
     session = wrote = False
     while True:
         cmd = read(fd, 1)[0]
+        if answer is not None:
+            if answer == 0:
+                signal.pause()
+            answer -= 1
         if cmd == 0x06:                                 # cmd_ECHO, also outside a session
             os.write(fd, ACK)
         elif cmd == 0x02 and select.select([fd], [], [], 0.05)[0]:
@@ -57,6 +63,7 @@ def serve(fd, image, path):
 def main():
     parser = argparse.ArgumentParser(description='Stand-in for the radio on a pseudo-terminal.')
     parser.add_argument('--port', default='/dev/ttyUSB0', help='where to link the serial port')
+    parser.add_argument('--answer', type=int, metavar='N', help='answer only the first N frames')
     parser.add_argument('image', nargs='?', help='the memory image file')
     args = parser.parse_args()
 
@@ -73,7 +80,7 @@ def main():
     os.symlink(os.ttyname(slave), args.port)
     print('radio stand-in on ' + args.port, flush=True)
     try:
-        serve(master, image, args.image)
+        serve(master, image, args.image, args.answer)
     except KeyboardInterrupt:
         pass
     finally:
