@@ -1,932 +1,799 @@
-using System.Windows.Forms;
+using System;
 using System.Data;
+using System.Text;
+using System.Windows.Forms;
+using System.Collections;
+using System.IO;
 using System.IO.Ports;
-using Teltera;
-using DevExpress.XtraGrid.Blending;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraTreeList.Blending;
+using System.Threading;
 
-
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
+using DevExpress.XtraTreeList.Nodes;
 
 namespace Teltera
 {
-public partial class MainForm : System.Windows.Forms.Form
-{
-    private System.Windows.Forms.StatusStrip statusStripMain;
-    private System.Windows.Forms.MenuStrip menuStripMain;
-    private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator;
-    private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-    private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem undoToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem redoToolStripMenuItem;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-    private System.Windows.Forms.ToolStripMenuItem cutToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem copyToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem pasteToolStripMenuItem;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-    private System.Windows.Forms.ToolStripMenuItem selectAllToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelPort;
-    private System.Windows.Forms.ToolStripButton tsbt_Open;
-    private System.Windows.Forms.ToolStripSplitButton tssbt_OpenTpl;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
-    private System.Windows.Forms.ToolStripButton tsbt_Save;
-    private System.Windows.Forms.ToolStripButton tsbt_SaveAs;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
-    private System.Windows.Forms.ToolStripButton tsbt_Copy;
-    private System.Windows.Forms.ToolStripButton tsbt_Paste;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
-    private System.Windows.Forms.ToolStripButton tsbt_Help;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-    private System.Windows.Forms.ToolStripLabel toolStripLabel1;
-    private System.Windows.Forms.ToolStripComboBox tscb_TRXtype;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
-    private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButtonPort;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
-    private System.Windows.Forms.ToolStripLabel tslb_Info2;
-    private DevExpress.XtraTab.XtraTabControl xtraTabControl1;
-    private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
-    private DevExpress.XtraTab.XtraTabPage xtraTabPage2;
-    private DevExpress.XtraGrid.GridControl gridControl1;
-    private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
-    private DevExpress.XtraTreeList.TreeList treeList1;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel3;
-    private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel4;
-    /// <summary>
-    /// The blending components only control how the grid and tree are drawn. They hold no data, and
-    /// removing them changes appearance only.
-    /// </summary>
-    private DevExpress.XtraTreeList.Blending.XtraTreeListBlending xtraTreeListBlending1;
-    private System.Windows.Forms.ImageList imageListTree;
-    private DevExpress.XtraGrid.Blending.XtraGridBlending xtraGridBlending1;
-    /// <summary>
-    /// Each repository item is a shared editor that grid columns or tree cells point to by
-    /// reference. Changing its item list changes every cell that uses it.
-    /// </summary>
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Coder;
-    private System.Windows.Forms.ToolStrip toolStrip_TRXio;
-    private System.Windows.Forms.ToolStripContainer toolStripContainer1;
-    private System.Windows.Forms.ToolStripButton tsbt_ReadTRX;
-    private System.Windows.Forms.ToolStripButton tsbt_WriteTRX;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
-    private System.Windows.Forms.ToolStripLabel tslb_Info;
-    /// <summary>
-    /// This data set groups the channel and tree tables. Other code can treat both as one unit, for
-    /// example when saving them together.
-    /// </summary>
-    private DataSet ds_Settings;
-    private DataColumn dataColumn1;
-    private DataColumn dataColumn3;
-    private DataColumn dataColumn4;
-    private DataColumn dataColumn5;
-    private DataColumn dataColumn6;
-    private DataColumn dataColumn7;
-    /// <summary>
-    /// This is the only public field here, so code outside the form can reach the channel rows
-    /// directly. Renaming it or changing its type affects those callers as well as the grid
-    /// binding.
-    /// </summary>
-    public DataTable dt_Channels;
-    /// <summary>
-    /// This table holds the rows shown in the settings tree. Keeping it private limits edits to
-    /// this form.
-    /// </summary>
-    private DataTable dt_Tree;
-    private DataColumn dataColumn9;
-    private DataColumn dataColumn10;
-    private DevExpress.XtraTreeList.Columns.TreeListColumn colName1;
-    private DevExpress.XtraTreeList.Columns.TreeListColumn colValue;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_FrqStep;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Tone;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_TXtout;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Scan;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_VOX_level;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_PowerSave;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_ChanView;
-    private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit_Welcome;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_KBblock;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Light;
-    /// <summary>
-    /// This is the one serial port the form holds for reading and writing the radio. Port selection
-    /// and the status label shown below work against this field.
-    /// </summary>
-    private SerialPort mPort;
-    /// <summary>
-    /// Required designer variable.
-    /// </summary>
-    private System.ComponentModel.IContainer components;
-    /// <summary>
-    /// Clean up any resources being used.
-    /// </summary>
-    protected override void Dispose(bool disposing)
-    {
-        // The null check is needed because the designer creates the components container only when
-        // the form holds a component that needs it. On a finalizer pass (disposing false) managed
-        // objects are left alone.
-        if ( disposing && components != null )
+	public partial class MainForm: System.Windows.Forms.Form
+	{
+
+		private bool InitPort()
+		{
+            try
+            {
+                if (mPort.IsOpen) mPort.Close();
+                mPort.Open();
+                mPort.DiscardInBuffer();
+                mPort.DiscardOutBuffer();
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex.Message);
+                return false;
+            }
+            return true;
+		}
+
+		private void ClosePort()
+		{
+            if (mPort != null && mPort.IsOpen) mPort.Close();
+		}
+        private void DiscardInBuffer()
         {
-            // This disposes every component registered in the container, so each one goes with the
-            // form and needs no cleanup of its own here.
-            components.Dispose();
+            if (mPort.IsOpen) mPort.DiscardInBuffer();
         }
-        // The base Form call must still run when disposing is false or components is null, so the
-        // window handle and base resources are always released.
-        base.Dispose(disposing);
-    }
 
-    #region Windows Form Designer generated code
+		private void SetupPort()
+		{
+            try
+            {
+                mPort.PortName = toolStripDropDownButtonPort.Text;
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex.Message);
+            }
+        }
 
-    /// <summary>
-    /// Required method for Designer support - do not modify
-    /// the contents of this method with the code editor.
-    /// </summary>
-    private void InitializeComponent()
-    {
-        this.components = new System.ComponentModel.Container();
-        this.menuStripMain = new System.Windows.Forms.MenuStrip();
-        this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
-        this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-        this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.toolStrip_TRXio = new System.Windows.Forms.ToolStrip();
-        this.tsbt_Open = new System.Windows.Forms.ToolStripButton();
-        this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
-        this.tsbt_Save = new System.Windows.Forms.ToolStripButton();
-        this.tsbt_SaveAs = new System.Windows.Forms.ToolStripButton();
-        this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
-        this.tsbt_Copy = new System.Windows.Forms.ToolStripButton();
-        this.tsbt_Paste = new System.Windows.Forms.ToolStripButton();
-        this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
-        this.tsbt_Help = new System.Windows.Forms.ToolStripButton();
-        this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-        this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
-        this.tscb_TRXtype = new System.Windows.Forms.ToolStripComboBox();
-        this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
-        this.toolStripDropDownButtonPort = new System.Windows.Forms.ToolStripDropDownButton();
-        this.tsbt_ReadTRX = new System.Windows.Forms.ToolStripButton();
-        this.tsbt_WriteTRX = new System.Windows.Forms.ToolStripButton();
-        this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
-        this.tslb_Info = new System.Windows.Forms.ToolStripLabel();
-        this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
-        this.tslb_Info2 = new System.Windows.Forms.ToolStripLabel();
-        this.statusStripMain = new System.Windows.Forms.StatusStrip();
-        this.toolStripStatusLabelPort = new System.Windows.Forms.ToolStripStatusLabel();
-        this.toolStripProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
-        this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
-        this.xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage();
-        this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-        this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
-        this.colNumber = new DevExpress.XtraGrid.Columns.GridColumn();
-        this.colRX_Frq = new DevExpress.XtraGrid.Columns.GridColumn();
-        this.colTX_Frq = new DevExpress.XtraGrid.Columns.GridColumn();
-        this.colDecoder = new DevExpress.XtraGrid.Columns.GridColumn();
-        this.colCoder = new DevExpress.XtraGrid.Columns.GridColumn();
-        this.colTX_Pwr = new DevExpress.XtraGrid.Columns.GridColumn();
-        this.colScan = new DevExpress.XtraGrid.Columns.GridColumn();
-        this.xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage();
-        this.treeList1 = new DevExpress.XtraTreeList.TreeList();
-        this.colName1 = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-        this.colValue = new DevExpress.XtraTreeList.Columns.TreeListColumn();
-        this.imageListTree = new System.Windows.Forms.ImageList(this.components);
-        this.ds_Settings = new System.Data.DataSet();
-        this.dt_Channels = new System.Data.DataTable();
-        this.dataColumn1 = new System.Data.DataColumn();
-        this.dataColumn2 = new System.Data.DataColumn();
-        this.dataColumn3 = new System.Data.DataColumn();
-        this.dataColumn4 = new System.Data.DataColumn();
-        this.dataColumn5 = new System.Data.DataColumn();
-        this.dataColumn6 = new System.Data.DataColumn();
-        this.dataColumn11 = new System.Data.DataColumn();
-        this.dt_Tree = new System.Data.DataTable();
-        this.dataColumn7 = new System.Data.DataColumn();
-        this.dataColumn8 = new System.Data.DataColumn();
-        this.dataColumn9 = new System.Data.DataColumn();
-        this.dataColumn10 = new System.Data.DataColumn();
-        this.repositoryItemTextEdit_RO = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-        this.repositoryItemComboBox_Frq = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_Coder = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_Pwr = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_ScanCh = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_Beep = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_PowerSave = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_KeyFunction = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_SQL = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_TXtout = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_Clone = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_ScanPriority = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_ChannelPior = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_RevertChannel = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemTextEdit_Time_Sec = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-        this.repositoryItemComboBox_VOX_control = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_VOX_level = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_VOX_delay = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.repositoryItemComboBox_OffOn = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
-        this.mPort = new System.IO.Ports.SerialPort(this.components);
-        this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-        this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-        this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
-        this.menuStripMain.SuspendLayout();
-        this.toolStrip_TRXio.SuspendLayout();
-        this.statusStripMain.SuspendLayout();
-        this.xtraTabControl1.SuspendLayout();
-        this.xtraTabPage1.SuspendLayout();
-        this.xtraTabPage2.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.ds_Settings)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.dt_Channels)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.dt_Tree)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
-        this.SuspendLayout();
-        // 
-        // menuStripMain
-        // 
-        this.menuStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.fileToolStripMenuItem,
-        this.helpToolStripMenuItem});
-        this.menuStripMain.Location = new System.Drawing.Point(0, 0);
-        this.menuStripMain.Name = "menuStripMain";
-        this.menuStripMain.Size = new System.Drawing.Size(1000, 24);
-        this.menuStripMain.TabIndex = 0;
-        // 
-        // fileToolStripMenuItem
-        // 
-        this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.openToolStripMenuItem,
-        this.toolStripSeparator,
-        this.saveToolStripMenuItem,
-        this.saveAsToolStripMenuItem,
-        this.toolStripSeparator1,
-        this.exitToolStripMenuItem});
-        this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
-        this.fileToolStripMenuItem.Text = "&Файл";
-        // 
-        // openToolStripMenuItem
-        // 
-        this.openToolStripMenuItem.Name = "openToolStripMenuItem";
-        this.openToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
-        this.openToolStripMenuItem.Text = "&Открыть...";
-        this.openToolStripMenuItem.Click += new System.EventHandler(this.openToolStripMenuItem_Click);
-        // 
-        // toolStripSeparator
-        // 
-        this.toolStripSeparator.Name = "toolStripSeparator";
-        // 
-        // saveToolStripMenuItem
-        // 
-        this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
-        this.saveToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
-        this.saveToolStripMenuItem.Text = "&Сохранить...";
-        this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
-        // 
-        // saveAsToolStripMenuItem
-        // 
-        this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
-        this.saveAsToolStripMenuItem.Text = "Сохранить &как...";
-        this.saveAsToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
-        // 
-        // toolStripSeparator1
-        // 
-        this.toolStripSeparator1.Name = "toolStripSeparator1";
-        // 
-        // exitToolStripMenuItem
-        // 
-        this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
-        this.exitToolStripMenuItem.Text = "В&ыход";
-        this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
-        // 
-        // helpToolStripMenuItem
-        // 
-        this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.aboutToolStripMenuItem});
-        this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
-        this.helpToolStripMenuItem.Text = "&Справка";
-        // 
-        // aboutToolStripMenuItem
-        // 
-        this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
-        this.aboutToolStripMenuItem.Text = "&О программе...";
-        this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
-        // 
-        // toolStrip_TRXio
-        // 
-        this.toolStrip_TRXio.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.tsbt_Open,
-        this.toolStripSeparator7,
-        this.tsbt_Save,
-        this.tsbt_SaveAs,
-        this.toolStripSeparator8,
-        this.tsbt_Copy,
-        this.tsbt_Paste,
-        this.toolStripSeparator9,
-        this.tsbt_Help,
-        this.toolStripSeparator2,
-        this.toolStripLabel1,
-        this.tscb_TRXtype,
-        this.toolStripSeparator5,
-        this.toolStripDropDownButtonPort,
-        this.tsbt_ReadTRX,
-        this.tsbt_WriteTRX,
-        this.toolStripSeparator6,
-        this.tslb_Info,
-        this.toolStripSeparator10,
-        this.tslb_Info2});
-        this.toolStrip_TRXio.Location = new System.Drawing.Point(0, 24);
-        this.toolStrip_TRXio.Name = "toolStrip_TRXio";
-        this.toolStrip_TRXio.Size = new System.Drawing.Size(1000, 25);
-        this.toolStrip_TRXio.TabIndex = 1;
-        // 
-        // tsbt_Open
-        // 
-        this.tsbt_Open.Name = "tsbt_Open";
-        this.tsbt_Open.Text = "Открыть";
-        this.tsbt_Open.Click += new System.EventHandler(this.tsbt_Open_Click);
-        // 
-        // toolStripSeparator7
-        // 
-        this.toolStripSeparator7.Name = "toolStripSeparator7";
-        // 
-        // tsbt_Save
-        // 
-        this.tsbt_Save.Name = "tsbt_Save";
-        this.tsbt_Save.Text = "Сохранить";
-        this.tsbt_Save.Click += new System.EventHandler(this.tsbt_Save_Click);
-        // 
-        // tsbt_SaveAs
-        // 
-        this.tsbt_SaveAs.Name = "tsbt_SaveAs";
-        this.tsbt_SaveAs.Text = "Сохранить как";
-        this.tsbt_SaveAs.Click += new System.EventHandler(this.tsbt_Save_Click);
-        // 
-        // toolStripSeparator8
-        // 
-        this.toolStripSeparator8.Name = "toolStripSeparator8";
-        // 
-        // tsbt_Copy
-        // 
-        this.tsbt_Copy.Name = "tsbt_Copy";
-        this.tsbt_Copy.Text = "Копировать";
-        this.tsbt_Copy.Click += new System.EventHandler(this.tsbt_Copy_Click);
-        // 
-        // tsbt_Paste
-        // 
-        this.tsbt_Paste.Enabled = false;
-        this.tsbt_Paste.Name = "tsbt_Paste";
-        this.tsbt_Paste.Text = "Вставить";
-        this.tsbt_Paste.Click += new System.EventHandler(this.tsbt_Paste_Click);
-        // 
-        // toolStripSeparator9
-        // 
-        this.toolStripSeparator9.Name = "toolStripSeparator9";
-        // 
-        // tsbt_Help
-        // 
-        this.tsbt_Help.Name = "tsbt_Help";
-        this.tsbt_Help.Text = "Справка";
-        this.tsbt_Help.Click += new System.EventHandler(this.tsbt_Help_Click);
-        // 
-        // toolStripSeparator2
-        // 
-        this.toolStripSeparator2.Name = "toolStripSeparator2";
-        // 
-        // toolStripLabel1
-        // 
-        this.toolStripLabel1.Name = "toolStripLabel1";
-        this.toolStripLabel1.Text = "Станция:";
-        // 
-        // tscb_TRXtype
-        // 
-        this.tscb_TRXtype.Items.AddRange(new object[] {
-        "Орбилон - А24"});
-        this.tscb_TRXtype.Name = "tscb_TRXtype";
-        this.tscb_TRXtype.Size = new System.Drawing.Size(121, 25);
-        // 
-        // toolStripSeparator5
-        // 
-        this.toolStripSeparator5.Name = "toolStripSeparator5";
-        // 
-        // toolStripDropDownButtonPort
-        // 
-        this.toolStripDropDownButtonPort.Name = "toolStripDropDownButtonPort";
-        this.toolStripDropDownButtonPort.ToolTipText = "Порт";
-        this.toolStripDropDownButtonPort.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolStripDropDownButtonPort_DropDownItemClicked);
-        // 
-        // tsbt_ReadTRX
-        // 
-        this.tsbt_ReadTRX.Name = "tsbt_ReadTRX";
-        this.tsbt_ReadTRX.Text = "Прочитать";
-        this.tsbt_ReadTRX.ToolTipText = "Прочитать конфигурацию из станции";
-        this.tsbt_ReadTRX.Click += new System.EventHandler(this.tsbt_ReadTRX_Click);
-        // 
-        // tsbt_WriteTRX
-        // 
-        this.tsbt_WriteTRX.Name = "tsbt_WriteTRX";
-        this.tsbt_WriteTRX.Text = "Записать";
-        this.tsbt_WriteTRX.ToolTipText = "Записать конфигурацию в станцию";
-        this.tsbt_WriteTRX.Click += new System.EventHandler(this.tsbt_WriteTRX_Click);
-        // 
-        // toolStripSeparator6
-        // 
-        this.toolStripSeparator6.Name = "toolStripSeparator6";
-        // 
-        // tslb_Info
-        // 
-        this.tslb_Info.IsLink = true;
-        this.tslb_Info.Name = "tslb_Info";
-        this.tslb_Info.Text = "www.radio-vendor.example";
-        this.tslb_Info.Click += new System.EventHandler(this.tslb_Info_Click);
-        // 
-        // toolStripSeparator10
-        // 
-        this.toolStripSeparator10.Name = "toolStripSeparator10";
-        // 
-        // tslb_Info2
-        // 
-        this.tslb_Info2.IsLink = true;
-        this.tslb_Info2.Name = "tslb_Info2";
-        this.tslb_Info2.Text = "radio-vendor-rf.example";
-        this.tslb_Info2.Click += new System.EventHandler(this.tslb_Info2_Click);
-        // 
-        // statusStripMain
-        // 
-        this.statusStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.toolStripStatusLabelPort,
-        this.toolStripProgressBar1});
-        this.statusStripMain.Location = new System.Drawing.Point(0, 578);
-        this.statusStripMain.Name = "statusStripMain";
-        this.statusStripMain.Size = new System.Drawing.Size(1000, 22);
-        this.statusStripMain.TabIndex = 3;
-        // 
-        // toolStripStatusLabelPort
-        // 
-        this.toolStripStatusLabelPort.Name = "toolStripStatusLabelPort";
-        this.toolStripStatusLabelPort.Click += new System.EventHandler(this.toolStripStatusLabelPort_Click);
-        // 
-        // toolStripProgressBar1
-        // 
-        this.toolStripProgressBar1.Enabled = false;
-        this.toolStripProgressBar1.Name = "toolStripProgressBar1";
-        this.toolStripProgressBar1.Size = new System.Drawing.Size(200, 16);
-        // 
-        // xtraTabControl1
-        // 
-        this.xtraTabControl1.Controls.Add(this.xtraTabPage1);
-        this.xtraTabControl1.Controls.Add(this.xtraTabPage2);
-        this.xtraTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.xtraTabControl1.Location = new System.Drawing.Point(0, 49);
-        this.xtraTabControl1.Name = "xtraTabControl1";
-        this.xtraTabControl1.Size = new System.Drawing.Size(1000, 529);
-        this.xtraTabControl1.TabIndex = 2;
-        // 
-        // xtraTabPage1
-        // 
-        this.xtraTabPage1.Controls.Add(this.gridControl1);
-        this.xtraTabPage1.Name = "xtraTabPage1";
-        this.xtraTabPage1.Text = "Каналы";
-        // 
-        // gridControl1
-        // 
-        this.gridControl1.DataSource = this.dt_Channels;
-        this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.gridControl1.MainView = this.gridView1;
-        this.gridControl1.Name = "gridControl1";
-        this.gridControl1.TabIndex = 0;
-        this.gridControl1.Validating += new System.ComponentModel.CancelEventHandler(this.gridControl1_Validating);
-        this.gridControl1.Validated += new System.EventHandler(this.gridControl1_Validated);
-        // 
-        // gridView1
-        // 
-        this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-        this.colNumber,
-        this.colRX_Frq,
-        this.colTX_Frq,
-        this.colDecoder,
-        this.colCoder,
-        this.colTX_Pwr,
-        this.colScan});
-        // 
-        // colNumber
-        // 
-        this.colNumber.Caption = "№";
-        this.colNumber.ColumnEdit = this.repositoryItemTextEdit_RO;
-        this.colNumber.FieldName = "Number";
-        // 
-        // colRX_Frq
-        // 
-        this.colRX_Frq.Caption = "Частота приёма, кГц";
-        this.colRX_Frq.ColumnEdit = this.repositoryItemComboBox_Frq;
-        this.colRX_Frq.FieldName = "RX_frq";
-        // 
-        // colTX_Frq
-        // 
-        this.colTX_Frq.Caption = "Частота передачи, кГц";
-        this.colTX_Frq.ColumnEdit = this.repositoryItemComboBox_Frq;
-        this.colTX_Frq.FieldName = "TX_frq";
-        // 
-        // colDecoder
-        // 
-        this.colDecoder.Caption = "Декодер";
-        this.colDecoder.ColumnEdit = this.repositoryItemComboBox_Coder;
-        this.colDecoder.FieldName = "Decoder";
-        // 
-        // colCoder
-        // 
-        this.colCoder.Caption = "Кодер";
-        this.colCoder.ColumnEdit = this.repositoryItemComboBox_Coder;
-        this.colCoder.FieldName = "Coder";
-        // 
-        // colTX_Pwr
-        // 
-        this.colTX_Pwr.Caption = "Мощность";
-        this.colTX_Pwr.ColumnEdit = this.repositoryItemComboBox_Pwr;
-        this.colTX_Pwr.FieldName = "TX_Pwr";
-        // 
-        // colScan
-        // 
-        this.colScan.Caption = "Сканирование";
-        this.colScan.ColumnEdit = this.repositoryItemComboBox_ScanCh;
-        this.colScan.FieldName = "Scan";
-        // 
-        // xtraTabPage2
-        // 
-        this.xtraTabPage2.Controls.Add(this.treeList1);
-        this.xtraTabPage2.Name = "xtraTabPage2";
-        this.xtraTabPage2.Text = "Общие настройки";
-        // 
-        // treeList1
-        // 
-        this.treeList1.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
-        this.colName1,
-        this.colValue});
-        this.treeList1.DataSource = this.dt_Tree;
-        this.treeList1.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.treeList1.KeyFieldName = "ID";
-        this.treeList1.Name = "treeList1";
-        this.treeList1.ParentFieldName = "ParentID";
-        this.treeList1.StateImageList = this.imageListTree;
-        this.treeList1.TabIndex = 0;
-        this.treeList1.CustomNodeCellEdit += new DevExpress.XtraTreeList.GetCustomNodeCellEditEventHandler(this.treeList1_CustomNodeCellEdit);
-        this.treeList1.GetStateImage += new DevExpress.XtraTreeList.GetStateImageEventHandler(this.treeList1_GetStateImage);
-        // 
-        // colName1
-        // 
-        this.colName1.Caption = "Параметр";
-        this.colName1.ColumnEdit = this.repositoryItemTextEdit_RO;
-        this.colName1.FieldName = "Name";
-        // 
-        // colValue
-        // 
-        this.colValue.Caption = "Значение";
-        this.colValue.FieldName = "Value";
-        // 
-        // imageListTree
-        // 
-        this.imageListTree.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
-        this.imageListTree.ImageSize = new System.Drawing.Size(16, 16);
-        // Blank placeholders: the folder images are missing.
-        this.imageListTree.Images.Add(new System.Drawing.Bitmap(16, 16));
-        this.imageListTree.Images.Add(new System.Drawing.Bitmap(16, 16));
-        // 
-        // ds_Settings
-        // 
-        this.ds_Settings.DataSetName = "Settings";
-        this.ds_Settings.Tables.AddRange(new System.Data.DataTable[] {
-        this.dt_Channels,
-        this.dt_Tree});
-        // 
-        // dt_Channels
-        // 
-        this.dt_Channels.Columns.AddRange(new System.Data.DataColumn[] {
-        this.dataColumn1,
-        this.dataColumn2,
-        this.dataColumn3,
-        this.dataColumn4,
-        this.dataColumn5,
-        this.dataColumn6,
-        this.dataColumn11});
-        this.dt_Channels.TableName = "Channels";
-        // 
-        // dataColumn1
-        // 
-        this.dataColumn1.ColumnName = "Number";
-        this.dataColumn1.DataType = typeof(int);
-        // 
-        // dataColumn2
-        // 
-        this.dataColumn2.ColumnName = "RX_frq";
-        // 
-        // dataColumn3
-        // 
-        this.dataColumn3.ColumnName = "TX_frq";
-        // 
-        // dataColumn4
-        // 
-        this.dataColumn4.ColumnName = "Decoder";
-        // 
-        // dataColumn5
-        // 
-        this.dataColumn5.ColumnName = "Coder";
-        // 
-        // dataColumn6
-        // 
-        this.dataColumn6.ColumnName = "TX_Pwr";
-        // 
-        // dataColumn11
-        // 
-        this.dataColumn11.ColumnName = "Scan";
-        // 
-        // dt_Tree
-        // 
-        this.dt_Tree.Columns.AddRange(new System.Data.DataColumn[] {
-        this.dataColumn7,
-        this.dataColumn8,
-        this.dataColumn9,
-        this.dataColumn10});
-        this.dt_Tree.PrimaryKey = new System.Data.DataColumn[] {
-        this.dataColumn9};
-        this.dt_Tree.TableName = "Tree";
-        // 
-        // dataColumn7
-        // 
-        this.dataColumn7.ColumnName = "Name";
-        // 
-        // dataColumn8
-        // 
-        this.dataColumn8.ColumnName = "Value";
-        // 
-        // dataColumn9
-        // 
-        this.dataColumn9.ColumnName = "ID";
-        this.dataColumn9.DataType = typeof(int);
-        // 
-        // dataColumn10
-        // 
-        this.dataColumn10.ColumnName = "ParentID";
-        this.dataColumn10.DataType = typeof(int);
-        // 
-        // repositoryItemTextEdit_RO
-        // 
-        this.repositoryItemTextEdit_RO.ReadOnly = true;
-        // 
-        // repositoryItemComboBox_Frq
-        // 
-        this.repositoryItemComboBox_Frq.Validating += new System.ComponentModel.CancelEventHandler(this.repositoryItemComboBox_Frq_Validating);
-        // 
-        // repositoryItemComboBox_Coder
-        // 
-        this.repositoryItemComboBox_Coder.Items.AddRange(new object[] {
-        "Нет",
-        "CTCSS 67.0",
-        "CTCSS 71.9",
-        "CTCSS 74.4",
-        "CTCSS 77.0",
-        "CTCSS 79.7",
-        "CTCSS 82.5",
-        "CTCSS 85.4",
-        "CTCSS 88.5",
-        "CTCSS 91.5",
-        "CTCSS 94.8",
-        "CTCSS 97.4",
-        "CTCSS 100.0",
-        "CTCSS 103.5",
-        "CTCSS 107.2",
-        "CTCSS 110.9",
-        "CTCSS 114.8",
-        "CTCSS 118.8",
-        "CTCSS 123.0",
-        "CTCSS 127.3",
-        "CTCSS 131.8",
-        "CTCSS 136.5",
-        "CTCSS 141.3",
-        "CTCSS 146.2",
-        "CTCSS 151.4",
-        "CTCSS 156.7",
-        "CTCSS 162.2",
-        "CTCSS 167.9",
-        "CTCSS 173.8",
-        "CTCSS 179.9",
-        "CTCSS 186.2",
-        "CTCSS 192.8",
-        "CTCSS 203.5",
-        "CTCSS 210.7",
-        "CTCSS 218.1",
-        "CTCSS 225.7",
-        "CTCSS 233.6",
-        "CTCSS 241.8",
-        "CTCSS 250.3"});
-        // 
-        // repositoryItemComboBox_Pwr
-        // 
-        this.repositoryItemComboBox_Pwr.Items.AddRange(new object[] {
-        "Низкая",
-        "Высокая"});
-        // 
-        // repositoryItemComboBox_ScanCh
-        // 
-        this.repositoryItemComboBox_ScanCh.Items.AddRange(new object[] {
-        "Нет",
-        "Да"});
-        // 
-        // repositoryItemComboBox_Beep
-        // 
-        this.repositoryItemComboBox_Beep.Items.AddRange(new object[] {
-        "Выкл",
-        "Вкл"});
-        // 
-        // repositoryItemComboBox_PowerSave
-        // 
-        this.repositoryItemComboBox_PowerSave.Items.AddRange(new object[] {
-        "Выкл",
-        "Вкл"});
-        // 
-        // repositoryItemComboBox_KeyFunction
-        // 
-        this.repositoryItemComboBox_KeyFunction.Items.AddRange(new object[] {
-        "Не назначена",
-        "Монитор"});
-        // 
-        // repositoryItemComboBox_SQL
-        // 
-        this.repositoryItemComboBox_SQL.Items.AddRange(new object[] {
-        "0",
-        "1",
-        "2",
-        "3",
-        "4",
-        "5",
-        "6",
-        "7",
-        "8",
-        "9",
-        "10"});
-        // 
-        // repositoryItemComboBox_Clone
-        // 
-        this.repositoryItemComboBox_Clone.Items.AddRange(new object[] {
-        "Запрещено",
-        "Разрешено"});
-        // 
-        // repositoryItemComboBox_ScanPriority
-        // 
-        this.repositoryItemComboBox_ScanPriority.Items.AddRange(new object[] {
-        "Без приоритета",
-        "С приоритетом"});
-        // 
-        // repositoryItemComboBox_RevertChannel
-        // 
-        this.repositoryItemComboBox_RevertChannel.Items.AddRange(new object[] {
-        "Выкл",
-        "Вкл"});
-        // 
-        // repositoryItemComboBox_VOX_control
-        // 
-        this.repositoryItemComboBox_VOX_control.Items.AddRange(new object[] {
-        "Выкл",
-        "Вкл"});
-        // 
-        // repositoryItemComboBox_VOX_level
-        // 
-        this.repositoryItemComboBox_VOX_level.Items.AddRange(new object[] {
-        "1",
-        "2",
-        "3",
-        "4",
-        "5",
-        "6",
-        "7",
-        "8",
-        "9",
-        "10"});
-        // 
-        // repositoryItemComboBox_VOX_delay
-        // 
-        this.repositoryItemComboBox_VOX_delay.Items.AddRange(new object[] {
-        "1",
-        "2",
-        "3",
-        "4",
-        "5",
-        "6"});
-        // 
-        // repositoryItemComboBox_OffOn
-        // 
-        this.repositoryItemComboBox_OffOn.Items.AddRange(new object[] {
-        "Выкл",
-        "Вкл"});
-        // 
-        // mPort
-        // 
-        this.mPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.mPort_DataReceived);
-        // 
-        // openFileDialog1
-        // 
-        this.openFileDialog1.Filter = "Образ памяти станции (*.bin)|*.bin|Все файлы (*.*)|*.*";
-        // 
-        // saveFileDialog1
-        // 
-        this.saveFileDialog1.DefaultExt = "bin";
-        this.saveFileDialog1.Filter = "Образ памяти станции (*.bin)|*.bin|Все файлы (*.*)|*.*";
-        // 
-        // errorProvider1
-        // 
-        this.errorProvider1.ContainerControl = this;
-        // 
-        // MainForm
-        // 
-        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.ClientSize = new System.Drawing.Size(1000, 600);
-        this.Controls.Add(this.xtraTabControl1);
-        this.Controls.Add(this.statusStripMain);
-        this.Controls.Add(this.toolStrip_TRXio);
-        this.Controls.Add(this.menuStripMain);
-        this.MainMenuStrip = this.menuStripMain;
-        this.Name = "MainForm";
-        this.Text = "Программатор радиостанции Орбилон - А24";
-        this.Load += new System.EventHandler(this.MainForm_Load);
-        this.menuStripMain.ResumeLayout(false);
-        this.menuStripMain.PerformLayout();
-        this.toolStrip_TRXio.ResumeLayout(false);
-        this.toolStrip_TRXio.PerformLayout();
-        this.statusStripMain.ResumeLayout(false);
-        this.statusStripMain.PerformLayout();
-        this.xtraTabControl1.ResumeLayout(false);
-        this.xtraTabPage1.ResumeLayout(false);
-        this.xtraTabPage2.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(this.ds_Settings)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.dt_Channels)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.dt_Tree)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
-        this.ResumeLayout(false);
-        this.PerformLayout();
+        private byte[] Concat(byte[] mybytes1, byte[] mybytes2)
+        {
+            byte[] mybytesC = new byte[mybytes1.Length + mybytes2.Length];
+            int i = 0;
+            foreach (byte mybyte in mybytes1) mybytesC[i++] = mybyte;
+            foreach (byte mybyte in mybytes2) mybytesC[i++] = mybyte;
+            return mybytesC;
+        }
 
-    }
+		private byte[] GetBytesNT(string mystring, int bts_len)
+		{
+			// Copies the text bytes in the system default encoding, truncating to bts_len or
+			// padding with zeros.
+			byte[] returnBytes = new byte[bts_len];
+			Encoding mEncoding = Encoding.Default;
+			byte[] ab_mystring = mEncoding.GetBytes(mystring);
+			
+			for(int i=0; i<bts_len; i++)
+			{
+				if(i < ab_mystring.Length) returnBytes[i] = ab_mystring[i];
+				else returnBytes[i] = 0; 
+			}
 
-    #endregion
+			return returnBytes;
+		}
 
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Pwr;
-    /// <summary>
-    /// This editor is meant for values shown but not edited. Columns that must stay read-only
-    /// should keep pointing to it rather than to an editable editor.
-    /// </summary>
-    private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit_RO;
-    private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit_Frq;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_SQL;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Beep;
-    private System.Windows.Forms.OpenFileDialog openFileDialog1;
-    private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-    private System.Windows.Forms.ToolStripProgressBar toolStripProgressBar1;
-    /// <summary>
-    /// The error provider marks invalid input next to a control. It reports problems to the user
-    /// and does not block saving by itself.
-    /// </summary>
-    private System.Windows.Forms.ErrorProvider errorProvider1;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Band;
-    private DevExpress.XtraGrid.Columns.GridColumn colNumber;
-    private DevExpress.XtraGrid.Columns.GridColumn colRX_Frq;
-    private DevExpress.XtraGrid.Columns.GridColumn colTX_Frq;
-    private DevExpress.XtraGrid.Columns.GridColumn colDecoder;
-    private DevExpress.XtraGrid.Columns.GridColumn colCoder;
-    private DevExpress.XtraGrid.Columns.GridColumn colTX_Pwr;
-    private DataColumn dataColumn2;
-    private DataColumn dataColumn8;
-    private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit_Time_Sec;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Keys;
-    private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit_Tone_Hz;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Speech;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_PTTSideTone;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_VOX_control;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_VOX_delay;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Tone_encode;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_TOTalert;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_ToneInterval;
-    /// <summary>
-    /// A combo editor for frequency entry sits alongside the text editor above. Cells can use
-    /// either one, so check which editor a column uses before changing its list.
-    /// </summary>
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Frq;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Keys1;
-    private DataColumn dataColumn11;
-    private DevExpress.XtraGrid.Columns.GridColumn colScan;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_ScanCh;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_KeyFunction;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_Clone;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_ScanPriority;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_ChannelPior;
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_RevertChannel;
-    /// <summary>
-    /// This is a shared two-state editor for settings that only switch off or on.
-    /// </summary>
-    private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox_OffOn;
-}
+        public string ToHex(byte[] bincmd)
+        {
+            return ToHex(bincmd, false);
+        }
+
+        public string ToHex(byte[] bincmd, bool sprt)
+		{
+
+			string hexcmd = "";
+
+			if(bincmd == null) return hexcmd;
+
+			for(int i=0; i<bincmd.Length; i++) {
+				hexcmd += bincmd[i].ToString("X2");
+                if (sprt) hexcmd += " ";
+            }
+
+			return hexcmd;
+
+		}
+
+		private string ToHexWnd(byte[] bincmd)
+		{
+
+			string hexcmd = "";
+
+			if(bincmd == null) return hexcmd;
+
+			// Each row shows a 4-digit hex offset, 16 hex bytes with padding for a short last row,
+			// and then the printable characters.
+			for(int i=0; i*16<bincmd.Length; i++) {
+				hexcmd += (i*16).ToString("X4") + ":  ";
+				string Char16 = "    ";
+				for(int j=0; j<16; j++)	{
+					if(i*16+j<bincmd.Length) {
+						hexcmd += bincmd[i*16+j].ToString("X2") + " ";
+						Char16 += ToASCII(bincmd[i*16+j]);
+					}
+					else {
+						hexcmd += "   ";
+					}
+				}
+				
+				hexcmd += Char16 + "\r\n";
+			}
+			
+			// Drops the trailing line break so the dump does not end in an empty line.
+			if(hexcmd.Length >= 2 && hexcmd.Substring(hexcmd.Length-2,2) == "\r\n")
+				hexcmd = hexcmd.Substring(0, hexcmd.Length-2);
+
+			return hexcmd;
+		}
+
+		private string ToASCII(byte mybyte)
+		{
+			string asciiChar = "";
+			// Control bytes are shown as a dot so the dump stays on one line per row.
+			if( char.IsControl((char)mybyte)) asciiChar = ".";
+			else asciiChar += (char)mybyte;
+			return asciiChar;
+		}
+
+        public Queue cmd_que = new Queue();
+        public bool isConnected = false;
+        public TxFrames tx_Frames = new TxFrames();
+        public Queue rx_bytes = new Queue();
+
+        public byte[] bin_config = new byte[0x800];
+
+        public decimal current_frqstep = 6.25M;
+        public bool[] channelScanEnable = new bool[100];
+        public int copied_channel = -1;
+
+        public byte[] Key_FunctionIDs = new byte[]
+        {
+            255, 10
+        };
+
+        private void SetConnected(bool isconn)
+        {
+
+            isConnected = isconn;
+        }
+
+        public MainForm()
+		{
+            InitializeComponent();
+		}
+		
+		private void MainForm_Load(object sender, EventArgs e)
+		{
+			
+			
+			tscb_TRXtype.Text = tscb_TRXtype.Items[0].ToString();
+			tscb_TRXtype.Enabled = false;
+			
+			// 69 LPD channels at 25 kHz steps from 433075 kHz and 8 PMR channels at 12.5 kHz steps
+			// from 446006.25 kHz give the 77 grid rows. The comma replacement forces a dot as the
+			// decimal separator whatever the locale.
+			for(int i=0;i<69;i++) repositoryItemComboBox_Frq.Items.Add(string.Format("LPD{0} {1}", (i+1).ToString("00"), 433075.00M+25.00M*i).Replace(',','.'));
+			for(int i=0;i<8;i++) repositoryItemComboBox_Frq.Items.Add(string.Format("PMR-{0}к. {1}", (i+1), 446006.25M+12.50M * i).Replace(',','.'));
+			
+			DataRow dr;
+			for(int i=0;i<77;i++) {
+				dr = dt_Channels.NewRow();
+				dr["Number"] = i+1;
+				
+				dt_Channels.Rows.Add(dr);
+				
+				repositoryItemComboBox_ChannelPior.Items.Add(string.Format("Канал {0}",i+1));
+			}
+			for(int i=15; i<=600; i+=15)
+				repositoryItemComboBox_TXtout.Items.Add(i + " c");
+			
+			SetTreeSource();
+			treeList1.ShowButtonMode = ShowButtonModeEnum.Default;
+	
+			
+			string [] ports = SerialPort.GetPortNames();
+			
+			if(ports.Length == 0) {
+				toolStripStatusLabelPort.Text="Нет портов";
+				toolStripDropDownButtonPort.Text=" ";
+				toolStripDropDownButtonPort.DropDownItems.Add("Установите драйвер USB-COM");
+				toolStripDropDownButtonPort.ToolTipText = "Установите драйвер USB-COM";
+				tsbt_WriteTRX.Enabled = false;
+				tsbt_ReadTRX.Enabled = false;
+			}
+			else {
+                // Sorts ports by name with their numbers zero-padded, so COM10 comes after COM9
+                // and names such as /dev/ttyS0 and /dev/ttyUSB0 sort as well.
+                SortedList mySortedList = new SortedList();
+				foreach(string port in ports)
+					mySortedList.Add(System.Text.RegularExpressions.Regex.Replace(port, @"\d+", m => m.Value.PadLeft(10, '0')), port);
+				
+				int i=0;
+                foreach (DictionaryEntry de in mySortedList)
+                {
+                    ports[i] = (string)de.Value;
+                    toolStripDropDownButtonPort.DropDownItems.Add(ports[i++]);
+                }
+				// Selects the lowest-numbered port by default and opens it right away.
+				toolStripDropDownButtonPort.Text=ports[0];
+				
+				SetupPort();
+				InitPort();
+				
+			}
+            
+		}
+		
+		private void SetTreeSource()
+		{
+			dt_Tree.Rows.Add("Общие установки", "", 10, 0);
+			dt_Tree.Rows.Add("Звуковой сигнал", "", 11, 10);
+			dt_Tree.Rows.Add("Режим сохранения энергии", "", 13, 10);
+			dt_Tree.Rows.Add("Назначение функциональной клавиши", "", 14, 10);
+			dt_Tree.Rows.Add("Уровень шумоподавителя", "", 15, 10);
+			dt_Tree.Rows.Add("Максимальное время передачи, с", "", 16, 10);
+			dt_Tree.Rows.Add("Разрешение клонирования", "", 17, 10);
+			
+			dt_Tree.Rows.Add("Сканирование", "", 20, 0);
+			dt_Tree.Rows.Add("Режим сканирования", "", 21, 20);
+			dt_Tree.Rows.Add("Приоритетный канал", "", 22, 20);
+			dt_Tree.Rows.Add("Обратный канал", "", 23, 20);
+			dt_Tree.Rows.Add("Время удержания канала, с", "", 24, 20);
+			dt_Tree.Rows.Add("Таймаут возобновления сканирования после передачи, с", "", 25, 20);
+			
+			dt_Tree.Rows.Add("Режим голосового управления", "", 40, 0);
+			dt_Tree.Rows.Add("Разрешение голосового управления", "", 41, 40);
+			dt_Tree.Rows.Add("Уровень  сигнала", "", 42, 40);
+			dt_Tree.Rows.Add("Задержка срабатывания", "", 43, 40);
+			dt_Tree.Rows.Add("Прерывание операции", "", 44, 40);
+			dt_Tree.Rows.Add("Обработка тона", "", 45, 40);
+			dt_Tree.Rows.Add("Подавление приёма", "", 46, 40);
+		}
+		
+		private void treeList1_CustomNodeCellEdit(object sender, GetCustomNodeCellEditEventArgs e)
+		{
+			if(e.Column.FieldName == "Value") {
+
+				
+				int nodevalue = (int)e.Node.GetValue("ID");
+
+				if(nodevalue > 0) {
+					switch(nodevalue) {
+						case 10: //Общие установки
+						case 20: //Сканирование
+						case 30:
+						case 40: //Режим голосового управления
+						case 50:
+							e.RepositoryItem = repositoryItemTextEdit_RO;
+							break;
+						case 11: //Звуковой сигнал
+							e.RepositoryItem = repositoryItemComboBox_Beep;
+							break;
+						case 13: //Режим сохранения энергии
+							e.RepositoryItem = repositoryItemComboBox_PowerSave;
+							break;
+						case 14: //Назначение функциональной клавиши
+							e.RepositoryItem = repositoryItemComboBox_KeyFunction;
+							break;
+						case 15: //Уровень шумоподавителя
+							e.RepositoryItem = repositoryItemComboBox_SQL;
+							break;
+						case 16: //Максимальное время передачи, с
+							e.RepositoryItem = repositoryItemComboBox_TXtout;
+							break;
+						case 17: //Разрешение клонирования
+							e.RepositoryItem = repositoryItemComboBox_Clone;
+							break;
+						case 21: //Режим сканирования
+							e.RepositoryItem = repositoryItemComboBox_ScanPriority;
+							break;
+						case 22: //Канал приоритета
+							e.RepositoryItem = repositoryItemComboBox_ChannelPior;
+							break;
+						case 23: //Обратный канал
+							e.RepositoryItem = repositoryItemComboBox_RevertChannel;
+							break;
+						case 24: //Время удержания канала, с
+							e.RepositoryItem = repositoryItemTextEdit_Time_Sec;
+							break;
+						case 25: //Таймаут возобновления сканирования после передачи, с
+							e.RepositoryItem = repositoryItemTextEdit_Time_Sec;
+							break;
+						case 41: //Разрешение голосового управления
+							e.RepositoryItem = repositoryItemComboBox_VOX_control;
+							break;
+						case 42: //Уровень сигнала
+							e.RepositoryItem = repositoryItemComboBox_VOX_level;
+							break;
+						case 43: //Задержка срабатывания
+							e.RepositoryItem = repositoryItemComboBox_VOX_delay;
+							break;
+						case 44: //Прерывание операции
+							e.RepositoryItem = repositoryItemComboBox_OffOn;
+							break;
+						case 45: //Обработка тона
+							e.RepositoryItem = repositoryItemComboBox_OffOn;
+							break;
+						case 46: //Подавление приёма
+							e.RepositoryItem = repositoryItemComboBox_OffOn;
+							break;
+						default:
+							break;
+					}
+
+				}
+			}
+		}
+
+		private void treeList1_GetStateImage(object sender, DevExpress.XtraTreeList.GetStateImageEventArgs e)
+		{
+			e.NodeImageIndex = e.Node.Expanded ? 1 : 0;
+		}
+
+		private void tsbt_Save_Click(object sender, EventArgs e)
+		{
+			SaveCfg();
+		}
+		private void tsbt_Open_Click(object sender, EventArgs e)
+		{
+			LoadCfg();
+		}
+		
+		private void SaveCfg()
+		{
+			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				// The GUI is copied into bin_config only after a file is chosen; if that fails, no
+				// file is created.
+				if(!GUItoCFG()) return;
+				using(BinaryWriter bwf = new BinaryWriter(File.Open(saveFileDialog1.FileName, FileMode.Create)))
+				{
+					bwf.Write(bin_config);
+					bwf.Close();
+				}
+			}
+		}
+		
+		private void LoadCfg()
+		{
+			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				using(BinaryReader brf = new BinaryReader(File.Open(openFileDialog1.FileName, FileMode.Open)))
+				{
+					// A file shorter than 0x800 bytes leaves the rest of the previous image in
+					// place; any bytes past 0x800 are ignored.
+					brf.Read(bin_config, 0, bin_config.Length);
+					brf.Close();
+				}
+				CFGtoGUI();
+				
+			}
+		}
+
+		private void toolStripDropDownButtonPort_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+		{
+			if(e.ClickedItem.Text.StartsWith("Установите драйвер USB-COM")) return;
+
+			toolStripDropDownButtonPort.Text = e.ClickedItem.Text;
+			ClosePort();
+			SetupPort();
+			if(!InitPort()) return;
+			
+			try {
+				mPort.ReadTimeout=200;
+				byte[] ba_cmd = tx_Frames.cmd_ECHO;
+				mPort.Write(ba_cmd, 0, ba_cmd.Length);
+				byte[] recvbuf = new byte[0x1];
+				mPort.Read(recvbuf, 0, 0x1);
+				// A reply of 0x06 to the echo means a radio answered. A timeout or any other reply
+				// is ignored without a message.
+				if(ToHex(recvbuf).StartsWith("06")) {
+					return;
+				}
+
+			} catch(Exception) {
+			}
+		}
+
+		private void ShowError(string error)
+		{
+			MessageBox.Show(error, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+		}
+
+		private void ShowInfo(string info)
+		{
+			MessageBox.Show("[i] " + info, "Информация", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+		}
+		
+		private void mPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
+		{
+		}
+
+		private void toolStripStatusLabelPort_Click(object sender, EventArgs e)
+		{
+			
+		}
+
+		private void tsbt_ReadTRX_Click(object sender, EventArgs e)
+		{
+			gridControl1.Focus();
+			this.Refresh();
+
+
+			if(ReadTRXcfg()) {
+				CFGtoGUI();
+				ShowInfo("Конфигурация прочитана");
+			}
+			else {
+				ShowError("Ошибка чтения");
+			}
+
+		}
+
+		private void tsbt_WriteTRX_Click(object sender, EventArgs e)
+		{
+			gridControl1.Focus();
+			this.Refresh();
+
+			if(!GUItoCFG()) return;
+			
+			if(WriteTRXcfg()) {
+				ShowInfo("Конфигурация записана");
+				
+			}
+			else {
+				ShowError("Ошибка записи");
+			}
+			
+		}
+		
+		private bool ReadTRXcfg()
+        {
+            bool retry = false;
+
+            InitPort();
+
+            try
+            {
+				Cursor.Current = Cursors.WaitCursor;
+				toolStripProgressBar1.Enabled = true;
+				toolStripProgressBar1.Maximum = 0x800;
+                byte[] ba_cmd;
+                byte[] recvbuf;
+                mPort.ReadTimeout = 0x3E8;
+                ba_cmd = tx_Frames.cmd_PROGRAM;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+
+                recvbuf = new byte[0x1];
+                // Polls at most nine times with 50 ms pauses, about 450 ms in total, for an 0x06
+                // acknowledgement of the program command; on timeout the method returns false
+                // without any error message.
+                for (int ci = 0x8; ; ci--)
+                {
+                    if (mPort.BytesToRead > 0) mPort.Read(recvbuf, 0, 0x1);
+                    if (ci == 0) { return false; }
+                    System.Threading.Thread.Sleep(0x32);
+                    if (ToHex(recvbuf).StartsWith("06")) { break; }
+                }
+
+                ba_cmd = tx_Frames.cmd_MODEL;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+                System.Threading.Thread.Sleep(0x64);
+                // Gives the model reply 100 ms to arrive and needs all 8 bytes; the reply is read
+                // to keep the stream aligned but is not checked.
+                if(mPort.BytesToRead < 0x8) return false;
+                recvbuf = new byte[0x8];
+                mPort.Read(recvbuf, 0, 0x8);
+
+                ba_cmd = tx_Frames.cmd_ECHO;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+
+                recvbuf = new byte[0x1];
+                for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
+                mPort.Read(recvbuf, 0, 0x1);
+                if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
+
+                // Reads the whole 0x800-byte image in 0x40-byte blocks, giving 32 requests, each
+                // acknowledged with an echo before the next one is sent.
+                for (int i = 0; i < 0x800; i+= 0x40)
+                {
+                    ba_cmd = tx_Frames.cmd_Read;
+
+                    // Writes the block start address into bytes 1 and 2 of the read frame, high
+                    // byte first; for block 0x7C0 that is 0x07 then 0xC0. The frame array is
+                    // modified in place, so every pass overwrites the address left by the previous
+                    // one.
+                    ba_cmd[1] = (byte)(i >> 8);
+                    ba_cmd[2] = (byte)(i & 0xFF);
+
+                    mPort.Write(ba_cmd, 0, ba_cmd.Length);
+					
+                    recvbuf = new byte[0x44];
+
+					// Waits up to 99 polls of 10 ms, about one second, for a full 0x44-byte reply;
+					// a short reply makes the method return false rather than throw.
+					for (int ci2 = 0x63; mPort.BytesToRead < 0x44; ci2--)
+					{
+						if (ci2 == 0) { return (false); }
+						Thread.Sleep(10);
+					}
+					
+                    mPort.Read(recvbuf, 0, 0x44);
+
+                    if (!ToHex(recvbuf).StartsWith("57")) throw new Exception("cmd_Read"+ToHex(ba_cmd));
+
+                    // Each 0x44-byte reply carries 64 data bytes after a 4-byte header, so data
+                    // starts at offset 4 and lands at the same address in bin_config.
+                    for(int ii=0;ii<64;ii++) bin_config[i+ii] = recvbuf[ii+4];
+					
+                    ba_cmd = tx_Frames.cmd_ECHO;
+                    mPort.Write(ba_cmd, 0, ba_cmd.Length);
+        
+                    recvbuf = new byte[1];
+                    for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
+                    mPort.Read(recvbuf, 0, 0x1);
+                    if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
+					
+					toolStripProgressBar1.Value = i;
+                }
+
+                ba_cmd = tx_Frames.cmd_EXIT;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+                retry = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+                retry = false;
+            }
+            finally
+            {
+            	// Runs on every exit path, including the early returns inside try, so the port is
+            	// always closed and the cursor is always reset.
+            	toolStripProgressBar1.Value = 0;
+            	toolStripProgressBar1.Enabled = false;
+                ClosePort();
+                Cursor.Current = Cursors.Default;
+            }
+            return retry;
+        }
+
+		private bool WriteTRXcfg()
+        {
+            bool retry = false;
+
+            InitPort();
+            
+            try
+            {
+				Cursor.Current = Cursors.WaitCursor;
+				toolStripProgressBar1.Enabled = true;
+				toolStripProgressBar1.Maximum = 0x800;
+
+                byte[] ba_cmd;
+                byte[] recvbuf;
+                mPort.ReadTimeout = 0x3E8;
+                
+            	ba_cmd = tx_Frames.cmd_PROGRAM;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+
+                recvbuf = new byte[0x1];
+                for (int ci = 0x8; ; ci--)
+                {
+                    if (mPort.BytesToRead > 0) mPort.Read(recvbuf, 0, 0x1);
+                    if (ci == 0) { return false; }
+                    System.Threading.Thread.Sleep(0x32);
+                    if (ToHex(recvbuf).StartsWith("06")) { break; }
+                }
+
+                ba_cmd = tx_Frames.cmd_MODEL;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+                System.Threading.Thread.Sleep(0x64);
+                if(mPort.BytesToRead < 0x8) return false;
+                recvbuf = new byte[0x8];
+                mPort.Read(recvbuf, 0, 0x8);
+
+                ba_cmd = tx_Frames.cmd_ECHO;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+
+                recvbuf = new byte[0x1];
+                for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
+                mPort.Read(recvbuf, 0, 0x1);
+                if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
+
+                byte[] mydata = new byte[0x10];
+                // Writes the image in 0x10-byte blocks, giving 128 frames; each frame is the write
+                // header followed by 16 data bytes, and the address goes into bytes 1 and 2, high
+                // byte first.
+                for (int i = 0; i < 0x800; i+= 0x10)
+                {
+                    for(int ii=0;ii<0x10;ii++) mydata[ii] = bin_config[i+ii];
+					
+                    ba_cmd = Concat(tx_Frames.cmd_Write, mydata);
+
+                    ba_cmd[1] = (byte)(i >> 8);
+                    ba_cmd[2] = (byte)(i & 0xFF);
+
+                    mPort.Write(ba_cmd, 0, ba_cmd.Length);
+
+                    recvbuf = new byte[0x1];
+
+                    // Each written block must be acknowledged with 0x06 within about one second,
+                    // or the write stops part way through. Blocks already sent stay written in the
+                    // radio.
+                    for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--)
+                    {
+                        if (ci == 0) { return false; }
+                        System.Threading.Thread.Sleep(10);
+                    }
+                    mPort.Read(recvbuf, 0, 0x1);
+                    if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO" + ToHex(ba_cmd));
+					
+					toolStripProgressBar1.Value = i;
+
+                }
+
+                // The exit command is sent only after a complete transfer; an early return or
+                // exception closes the port without sending it.
+                ba_cmd = tx_Frames.cmd_EXIT;
+                mPort.Write(ba_cmd, 0, ba_cmd.Length);
+                retry = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+                retry = false;
+            }
+            finally
+            {
+            	toolStripProgressBar1.Value = 0;
+            	toolStripProgressBar1.Enabled = false;
+                ClosePort();
+                Cursor.Current = Cursors.Default;
+            }
+            return retry;
+        }
+		
+		
+		private void CFGtoGUI()		{
+
+			//Каналы
+			GetChannelScan();
+			byte[] ChCFG = new byte[0x10];
+			for (int j = 0; j < 77; j++)
+			{
+				// Channel records are 16 bytes each and start at offset 0x10; for example, channel
+				// 3 (j = 2) starts at 0x30. 77 records end at 0x4E0.
+				for(int i=0;i<0x10;i++) ChCFG[i] = bin_config[0x10 + j * 0x10 + i];
+				SetChannelGUI(j, ChCFG);
+			}
+
+			// Общие установки
+
+			// Звуковой сигнал
+			byte beepright = bin_config[0x766];
+			// Any value outside the combo box range falls back to item 0, so a corrupt image
+			// cannot index past the list. The same rule applies to each setting below.
+			if (beepright > 1) beepright = 0;
+			dt_Tree.Rows.Find(11)["Value"] = repositoryItemComboBox_Beep.Items[beepright];
+
+			// Режим сохранения энергии
+			byte powersave = bin_config[0x765];
+			if (powersave > 1)
+            {
+               powersave = 0;
+            }
+
+			dt_Tree.Rows.Find(13)["Value"] = repositoryItemComboBox_PowerSave.Items[powersave];
+			
+
+
+			// Назначение функциональной клавиши
+            switch (bin_config[0x760]) //repositoryItemComboBox_KeyFunction
+            {
+                // 0xFF and 0x0A match Key_FunctionIDs in order, so combo index 0 means 0xFF and
+                // index 1 means 0x0A.
+                case 0xFF: dt_Tree.Rows.Find(14)["Value"] = repositoryItemComboBox_KeyFunction.Items[0]; break;
+                case 0x0A: dt_Tree.Rows.Find(14)["Value"] = repositoryItemComboBox_KeyFunction.Items[1]; break;
+                default: dt_Tree.Rows.Find(14)["Value"] = repositoryItemComboBox_KeyFunction.Items[0]; break;
+            }
+			
+			
+			// Уровень шумоподавителя
+			byte sqlvl = bin_config[0x764];
+			if(sqlvl > 10) sqlvl = 0;
+			dt_Tree.Rows.Find(15)["Value"] = repositoryItemComboBox_SQL.Items[sqlvl];
+
+			// Максимальное время передачи, с
+			byte TXCtimeoutdur = (byte)(bin_config[0x763] - 1); //repositoryItemComboBox_TXtout
+			// The check for less than zero can never be true for a byte; only the bound of the
+			// list has any effect.
+			if(TXCtimeoutdur < 0x0 || TXCtimeoutdur >= repositoryItemComboBox_TXtout.Items.Count) TXCtimeoutdur = 0;
+			dt_Tree.Rows.Find(16)["Value"] = repositoryItemComboBox_TXtout.Items[TXCtimeoutdur];
+
+            switch (bin_config[0x76E])
+            {
+                case 0x00: dt_Tree.Rows.Find(17)["Value"] = repositoryItemComboBox_Clone.Items[0]; break;
+                case 0x01: dt_Tree.Rows.Find(17)["Value"] = repositoryItemComboBox_Clone.Items[1]; break;
+                default: dt_Tree.Rows.Find(17)["Value"] = repositoryItemComboBox_Clone.Items[0]; break;
+            }
+			
+			
+
+			// Сканирование
+			byte scanmode = bin_config[0x770];
+			if (scanmode > 1)
+            {
+               scanmode = 0;
+            }
+			dt_Tree.Rows.Find(21)["Value"] = repositoryItemComboBox_ScanPriority.Items[scanmode];
+
+			// Приоритетный канал
+			byte priotx = (byte)(bin_config[0x771]);
+			// Indices past the end of the list fall back to channel 1.
+			if (priotx >= repositoryItemComboBox_ChannelPior.Items.Count) priotx = 0;
+			dt_Tree.Rows.Find(22)["Value"] = repositoryItemComboBox_ChannelPior.Items[priotx];
+			
+            byte rxback = bin_config[0x774];
+			if (rxback > 1)
+            {
+               rxback = 0;
+            }
+
+			dt_Tree.Rows.Find(23)["Value"] = repositoryItemComboBox_RevertChannel.Items[rxback];
+			
+			// These two values are shown as raw bytes with no range check.
+			dt_Tree.Rows.Find(24)["Value"] = bin_config[0x775];
+			dt_Tree.Rows.Find(25)["Value"] = bin_config[0x777]; //Таймаут возобновления сканирования после передачи
+
+			// Режим голосового управления
+            switch (bin_config[0x769])
+            {
+                case 0x00: dt_Tree.Rows.Find(41)["Value"] = repositoryItemComboBox_VOX_control.Items[0]; break;
+                case 0x01: dt_Tree.Rows.Find(41)["Value"] = repositoryItemComboBox_VOX_control.Items[1]; break;
+                default: dt_Tree.Rows.Find(41)["Value"] = repositoryItemComboBox_VOX_control.Items[0]; break;
+            }
+			
+
+			// Уровень  сигнала
+			byte voxlevel = bin_config[0x76A];
+			if(voxlevel > 9) voxlevel = 0;
+			dt_Tree.Rows.Find(42)["Value"] = repositoryItemComboBox_VOX_level.Items[voxlevel];
+			
+			// Задержка срабатывания
+			byte voxdelay = bin_config[0x76B];
+			if(voxdelay > 5) voxdelay = 0;
+			dt_Tree.Rows.Find(43)["Value"] = repositoryItemComboBox_VOX_delay.Items[voxdelay];
+
+			// Прерывание операции
+			byte voxrx = bin_config[0x767];
+			if(voxrx > 1) voxrx = 0;
+			dt_Tree.Rows.Find(44)["Value"] = repositoryItemComboBox_OffOn.Items[voxrx];
+
+			// Обработка тона
+			byte voxtone = bin_config[0x768];
+			if (voxtone > 1)
+            {
+               voxtone = 0;
+            }
+			dt_Tree.Rows.Find(45)["Value"] = repositoryItemComboBox_OffOn.Items[voxtone];
+
+			// Подавление приёма
+			byte voxsql = bin_config[0x76C];
+			if (voxsql > 1)
+            {
+               voxsql = 0;
+            }
+			dt_Tree.Rows.Find(46)["Value"] = repositoryItemComboBox_OffOn.Items[voxsql];
+			
+		}
+
+	}
 }
