@@ -23,18 +23,18 @@ namespace Teltera {
             try {
 
                 string rx, tx, coder;
-                int channels_count;
+                int channel;
 
-                int x_cnt = 0;
+                int item_index = 0;
 
                 int m;
 
                 // Each channel is a 16-byte record at 0x10 + n*16. Bytes 0-3 hold RX, 4-7 TX, 8-9
                 // the decoder tone, 10-11 the coder tone, and byte 13 holds flags.
-                for (channels_count = 0; channels_count < 77; channels_count++) {
+                for (channel = 0; channel < 77; channel++) {
 
-                    rx = dt_Channels.Rows[channels_count]["RX_frq"].ToString().Replace(".", "");
-                    tx = dt_Channels.Rows[channels_count]["TX_frq"].ToString().Replace(".", "");
+                    rx = dt_Channels.Rows[channel]["RX_frq"].ToString().Replace(".", "");
+                    tx = dt_Channels.Rows[channel]["TX_frq"].ToString().Replace(".", "");
 
                     //Частоты
                     if (rx == string.Empty || tx == string.Empty) {
@@ -42,7 +42,7 @@ namespace Teltera {
                         // An empty RX or TX marks the whole 8-byte frequency field as 0xFF.
                         // SetChannelGUI reads 0xFFFFFFFF in either half as an unused channel.
                         for (m = 0; m < 8; m++)
-                            bin_config[0x10 + channels_count * 16 + m] = 0xff;
+                            bin_config[0x10 + channel * 16 + m] = 0xff;
 
                     } else {
 
@@ -50,25 +50,25 @@ namespace Teltera {
                         // "12345678" becomes 0x78, 0x56, 0x34, 0x12 at bytes 0-3. With the dots
                         // removed, the text needs at least 8 digits, or Substring throws.
                         for (m = 0; m < 4; m++) {
-                            bin_config[0x10 + channels_count * 16 + 3 - m] = ToChineseDecHex(rx.Substring(m * 2, 2));
-                            bin_config[0x10 + channels_count * 16 + 7 - m] = ToChineseDecHex(tx.Substring(m * 2, 2));
+                            bin_config[0x10 + channel * 16 + 3 - m] = ToChineseDecHex(rx.Substring(m * 2, 2));
+                            bin_config[0x10 + channel * 16 + 7 - m] = ToChineseDecHex(tx.Substring(m * 2, 2));
                         }
                     }
 
 
                     //Мощность
-                    m = repositoryItemComboBox_Pwr.Items.IndexOf(dt_Channels.Rows[channels_count]["TX_Pwr"].ToString());
+                    m = repositoryItemComboBox_Pwr.Items.IndexOf(dt_Channels.Rows[channel]["TX_Pwr"].ToString());
                     // Only the upper nibble of byte 13 changes: 9 for the first power entry and 11
                     // for any other. SetBits(4, 4, 0x3A, 9) gives 0x9A.
-                    bin_config[0x10 + channels_count * 16 + 13] = SetBits(4, 4, bin_config[0x10 + channels_count * 16 + 13], (byte)(m == 0 ? 9 : 11));
+                    bin_config[0x10 + channel * 16 + 13] = SetBits(4, 4, bin_config[0x10 + channel * 16 + 13], (byte)(m == 0 ? 9 : 11));
 
 
                     //Скан
-                    channelScanEnable[channels_count] = repositoryItemComboBox_ScanCh.Items.IndexOf(dt_Channels.Rows[channels_count]["Scan"].ToString()) > 0;
+                    channelScanEnable[channel] = repositoryItemComboBox_ScanCh.Items.IndexOf(dt_Channels.Rows[channel]["Scan"].ToString()) > 0;
             
 
                     //Кодер
-                    coder = dt_Channels.Rows[channels_count]["Coder"].ToString();
+                    coder = dt_Channels.Rows[channel]["Coder"].ToString();
                     if (coder.StartsWith("CTCSS")) {
 
                         // Index 0 of the coder list is the "no tone" entry, so only indices 1 to
@@ -78,11 +78,11 @@ namespace Teltera {
 
                             // "CTCSS 67.0" becomes "CTCSS 670", and Substring(6) gives "670". That
                             // is 0x029E, stored low byte first: byte 10 = 0x9E, byte 11 = 0x02.
-                            string my = repositoryItemComboBox_Coder.Items[cc].ToString().Replace(".", "").Substring(6);
-                            uint codercode = uint.Parse(my);
+                            string tone = repositoryItemComboBox_Coder.Items[cc].ToString().Replace(".", "").Substring(6);
+                            uint codercode = uint.Parse(tone);
 
-                            bin_config[0x10 + channels_count * 16 + 11] = (byte)(codercode >> 8);
-                            bin_config[0x10 + channels_count * 16 + 10] = (byte)(codercode & 0xff);
+                            bin_config[0x10 + channel * 16 + 11] = (byte)(codercode >> 8);
+                            bin_config[0x10 + channel * 16 + 10] = (byte)(codercode & 0xff);
 
                         }
 
@@ -90,30 +90,30 @@ namespace Teltera {
 
                         // 0xFFFF in both tone bytes means no coder tone. SetChannelGUI reads both
                         // 0x0000 and 0xFFFF as "none".
-                        bin_config[0x10 + channels_count * 16 + 11] = 0xff;
-                        bin_config[0x10 + channels_count * 16 + 10] = 0xff;
+                        bin_config[0x10 + channel * 16 + 11] = 0xff;
+                        bin_config[0x10 + channel * 16 + 10] = 0xff;
 
                     }
 
                     //Декодер
-                    coder = dt_Channels.Rows[channels_count]["Decoder"].ToString();
+                    coder = dt_Channels.Rows[channel]["Decoder"].ToString();
                     if (coder.StartsWith("CTCSS")) {
 
                         int cc = repositoryItemComboBox_Coder.Items.IndexOf(coder);
                         if (cc > 0 && cc < 50) {
 
-                            string my = repositoryItemComboBox_Coder.Items[cc].ToString().Replace(".", "").Substring(6);
-                            uint codercode = uint.Parse(my);
+                            string tone = repositoryItemComboBox_Coder.Items[cc].ToString().Replace(".", "").Substring(6);
+                            uint codercode = uint.Parse(tone);
 
-                            bin_config[0x10 + channels_count * 16 + 9] = (byte)(codercode >> 8);
-                            bin_config[0x10 + channels_count * 16 + 8] = (byte)(codercode & 0xff);
+                            bin_config[0x10 + channel * 16 + 9] = (byte)(codercode >> 8);
+                            bin_config[0x10 + channel * 16 + 8] = (byte)(codercode & 0xff);
 
                         }
 
                     } else { //Не декодер
 
-                        bin_config[0x10 + channels_count * 16 + 9] = 0xff;
-                        bin_config[0x10 + channels_count * 16 + 8] = 0xff;
+                        bin_config[0x10 + channel * 16 + 9] = 0xff;
+                        bin_config[0x10 + channel * 16 + 8] = 0xff;
 
                     }
 
@@ -189,28 +189,28 @@ namespace Teltera {
 
 
                 //Bit_41    VOX Управление
-                x_cnt = repositoryItemComboBox_VOX_control.Items.IndexOf(dt_Tree.Rows.Find(41)["Value"]);
-                bin_config[0x769] = (byte)x_cnt;
+                item_index = repositoryItemComboBox_VOX_control.Items.IndexOf(dt_Tree.Rows.Find(41)["Value"]);
+                bin_config[0x769] = (byte)item_index;
 
 
                 //Bit_42    VOX Уровень
-                x_cnt = repositoryItemComboBox_VOX_level.Items.IndexOf(dt_Tree.Rows.Find(42)["Value"]);
-                bin_config[0x76a] = (byte)x_cnt;
+                item_index = repositoryItemComboBox_VOX_level.Items.IndexOf(dt_Tree.Rows.Find(42)["Value"]);
+                bin_config[0x76a] = (byte)item_index;
 
 
                 //Bit_43    VOX Задержка
-                x_cnt = repositoryItemComboBox_VOX_delay.Items.IndexOf(dt_Tree.Rows.Find(43)["Value"]);
-                bin_config[0x76b] = (byte)x_cnt;
+                item_index = repositoryItemComboBox_VOX_delay.Items.IndexOf(dt_Tree.Rows.Find(43)["Value"]);
+                bin_config[0x76b] = (byte)item_index;
 
 
                 //Bit_44    Отключение передачи
-                x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(44)["Value"]);
+                item_index = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(44)["Value"]);
                 // Nodes 44, 45 and 46 go to 0x767, 0x768 and 0x76C, as CFGtoGUI reads them.
-                bin_config[0x767] = (byte)x_cnt;
-                x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(45)["Value"]);
-                bin_config[0x768] = (byte)x_cnt;
-                x_cnt = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(46)["Value"]);
-                bin_config[0x76c] = (byte)x_cnt;
+                bin_config[0x767] = (byte)item_index;
+                item_index = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(45)["Value"]);
+                bin_config[0x768] = (byte)item_index;
+                item_index = repositoryItemComboBox_OffOn.Items.IndexOf(dt_Tree.Rows.Find(46)["Value"]);
+                bin_config[0x76c] = (byte)item_index;
 
 
                 return true;
@@ -415,10 +415,10 @@ namespace Teltera {
         /// <summary>
         /// Returns 0 when nothing matches, which looks the same as a match on the first item.
         /// </summary>
-        int GetItemIndex(string[] items, string myintem) {
+        int GetItemIndex(string[] items, string item) {
             int result = 0;
             for (int i = 0; i < items.Length; i++)
-                if (items[i] == myintem) {
+                if (items[i] == item) {
                     return i;
                 }
             return result;

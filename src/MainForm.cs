@@ -456,7 +456,7 @@ namespace Teltera
 		
 		private bool ReadTRXcfg()
         {
-            bool retry = false;
+            bool success = false;
 
             InitPort();
 
@@ -546,12 +546,12 @@ namespace Teltera
 
                 ba_cmd = tx_Frames.cmd_EXIT;
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
-                retry = true;
+                success = true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
-                retry = false;
+                success = false;
             }
             finally
             {
@@ -562,12 +562,12 @@ namespace Teltera
                 ClosePort();
                 Cursor.Current = Cursors.Default;
             }
-            return retry;
+            return success;
         }
 
 		private bool WriteTRXcfg()
         {
-            bool retry = false;
+            bool success = false;
 
             InitPort();
             
@@ -644,12 +644,12 @@ namespace Teltera
                 // exception closes the port without sending it.
                 ba_cmd = tx_Frames.cmd_EXIT;
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
-                retry = true;
+                success = true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
-                retry = false;
+                success = false;
             }
             finally
             {
@@ -658,7 +658,7 @@ namespace Teltera
                 ClosePort();
                 Cursor.Current = Cursors.Default;
             }
-            return retry;
+            return success;
         }
 		
 		
