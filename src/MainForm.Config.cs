@@ -416,12 +416,11 @@ namespace Teltera {
         /// Returns 0 when nothing matches, which looks the same as a match on the first item.
         /// </summary>
         int GetItemIndex(string[] items, string item) {
-            int result = 0;
             for (int i = 0; i < items.Length; i++)
                 if (items[i] == item) {
                     return i;
                 }
-            return result;
+            return 0;
         }
 
 
@@ -453,10 +452,10 @@ namespace Teltera {
         /// </summary>
         byte FromChineseASCII(byte ch_ch) {
             int i = ' ';
-            if (ch_ch >= '\x0000' && ch_ch <= '\t') {
+            if (ch_ch <= 0x09) {
                 i = ch_ch + '0';
-            } else if (ch_ch >= '\n' && ch_ch <= '#') {
-                i = (byte)(ch_ch + 0x37);
+            } else if (ch_ch >= 0x0A && ch_ch <= 0x23) {
+                i = ch_ch + 0x37;
             } else if (ch_ch == '$') {
                 i = '-';
             } else if (ch_ch == '%') {
@@ -501,11 +500,9 @@ namespace Teltera {
         }
 
         void gridControl1_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
-            string cc = sender.ToString();
         }
 
         void gridControl1_Validated(object sender, EventArgs e) {
-            string cc = sender.ToString();
         }
 
         /// <summary>
@@ -600,12 +597,12 @@ namespace Teltera {
 
             // Both checks can fail together. The step message is set second and replaces the range
             // message.
-            if (frq < (decimal)400000.0 || frq > (decimal)480000.0) {
+            if (frq < 400000M || frq > 480000M) {
                 errorProvider1.SetError(item, "Частота выходит за границы диапазона 400 - 480 МГц");
                 e.Cancel = true;
             }
 
-            if ((frq % current_frqstep) > (decimal)0.0) {
+            if ((frq % current_frqstep) > 0M) {
                 errorProvider1.SetError(item, "Частота не соответствует шагу сетки " + current_frqstep);
                 e.Cancel = true;
             }

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Data;
 using System.IO.Ports;
-using Teltera;
 using DevExpress.XtraGrid.Blending;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;

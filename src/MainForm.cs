@@ -68,8 +68,7 @@ namespace Teltera
 			// Copies the text bytes in the system default encoding, truncating to bts_len or
 			// padding with zeros.
 			byte[] returnBytes = new byte[bts_len];
-			Encoding mEncoding = Encoding.Default;
-			byte[] ab_mystring = mEncoding.GetBytes(mystring);
+			byte[] ab_mystring = Encoding.Default.GetBytes(mystring);
 			
 			for(int i=0; i<bts_len; i++)
 			{
@@ -467,7 +466,7 @@ namespace Teltera
 				toolStripProgressBar1.Maximum = 0x800;
                 byte[] ba_cmd;
                 byte[] recvbuf;
-                mPort.ReadTimeout = 0x3E8;
+                mPort.ReadTimeout = 1000;
                 ba_cmd = tx_Frames.cmd_PROGRAM;
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
 
@@ -475,17 +474,17 @@ namespace Teltera
                 // Polls at most nine times with 50 ms pauses, about 450 ms in total, for an 0x06
                 // acknowledgement of the program command; on timeout the method returns false
                 // without any error message.
-                for (int ci = 0x8; ; ci--)
+                for (int ci = 8; ; ci--)
                 {
                     if (mPort.BytesToRead > 0) mPort.Read(recvbuf, 0, 0x1);
                     if (ci == 0) { return false; }
-                    System.Threading.Thread.Sleep(0x32);
+                    Thread.Sleep(50);
                     if (ToHex(recvbuf).StartsWith("06")) { break; }
                 }
 
                 ba_cmd = tx_Frames.cmd_MODEL;
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
-                System.Threading.Thread.Sleep(0x64);
+                Thread.Sleep(100);
                 // Gives the model reply 100 ms to arrive and needs all 8 bytes; the reply is read
                 // to keep the stream aligned but is not checked.
                 if(mPort.BytesToRead < 0x8) return false;
@@ -496,7 +495,7 @@ namespace Teltera
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
 
                 recvbuf = new byte[0x1];
-                for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
+                for (int ci = 99; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
                 mPort.Read(recvbuf, 0, 0x1);
                 if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
 
@@ -519,9 +518,9 @@ namespace Teltera
 
 					// Waits up to 99 polls of 10 ms, about one second, for a full 0x44-byte reply;
 					// a short reply makes the method return false rather than throw.
-					for (int ci2 = 0x63; mPort.BytesToRead < 0x44; ci2--)
+					for (int ci2 = 99; mPort.BytesToRead < 0x44; ci2--)
 					{
-						if (ci2 == 0) { return (false); }
+						if (ci2 == 0) { return false; }
 						Thread.Sleep(10);
 					}
 					
@@ -537,7 +536,7 @@ namespace Teltera
                     mPort.Write(ba_cmd, 0, ba_cmd.Length);
         
                     recvbuf = new byte[1];
-                    for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
+                    for (int ci = 99; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
                     mPort.Read(recvbuf, 0, 0x1);
                     if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
 					
@@ -579,23 +578,23 @@ namespace Teltera
 
                 byte[] ba_cmd;
                 byte[] recvbuf;
-                mPort.ReadTimeout = 0x3E8;
+                mPort.ReadTimeout = 1000;
                 
             	ba_cmd = tx_Frames.cmd_PROGRAM;
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
 
                 recvbuf = new byte[0x1];
-                for (int ci = 0x8; ; ci--)
+                for (int ci = 8; ; ci--)
                 {
                     if (mPort.BytesToRead > 0) mPort.Read(recvbuf, 0, 0x1);
                     if (ci == 0) { return false; }
-                    System.Threading.Thread.Sleep(0x32);
+                    Thread.Sleep(50);
                     if (ToHex(recvbuf).StartsWith("06")) { break; }
                 }
 
                 ba_cmd = tx_Frames.cmd_MODEL;
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
-                System.Threading.Thread.Sleep(0x64);
+                Thread.Sleep(100);
                 if(mPort.BytesToRead < 0x8) return false;
                 recvbuf = new byte[0x8];
                 mPort.Read(recvbuf, 0, 0x8);
@@ -604,7 +603,7 @@ namespace Teltera
                 mPort.Write(ba_cmd, 0, ba_cmd.Length);
 
                 recvbuf = new byte[0x1];
-                for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
+                for (int ci = 99; mPort.BytesToRead < 0x1; ci--) { if (ci == 0) { return false; } Thread.Sleep(10); }
                 mPort.Read(recvbuf, 0, 0x1);
                 if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO"+ToHex(ba_cmd));
 
@@ -628,10 +627,10 @@ namespace Teltera
                     // Each written block must be acknowledged with 0x06 within about one second,
                     // or the write stops part way through. Blocks already sent stay written in the
                     // radio.
-                    for (int ci = 0x63; mPort.BytesToRead < 0x1; ci--)
+                    for (int ci = 99; mPort.BytesToRead < 0x1; ci--)
                     {
                         if (ci == 0) { return false; }
-                        System.Threading.Thread.Sleep(10);
+                        Thread.Sleep(10);
                     }
                     mPort.Read(recvbuf, 0, 0x1);
                     if (!ToHex(recvbuf).StartsWith("06")) throw new Exception("cmd_ECHO" + ToHex(ba_cmd));
@@ -736,7 +735,7 @@ namespace Teltera
 			dt_Tree.Rows.Find(21)["Value"] = repositoryItemComboBox_ScanPriority.Items[scanmode];
 
 			// Приоритетный канал
-			byte priotx = (byte)(bin_config[0x771]);
+			byte priotx = bin_config[0x771];
 			// Indices past the end of the list fall back to channel 1.
 			if (priotx >= repositoryItemComboBox_ChannelPior.Items.Count) priotx = 0;
 			dt_Tree.Rows.Find(22)["Value"] = repositoryItemComboBox_ChannelPior.Items[priotx];
